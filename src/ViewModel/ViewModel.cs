@@ -123,7 +123,7 @@ namespace ItemPT_Editor.ViewModel {
             ofd.Filter = "Sega Container Thing (*.gsl)|*.gsl";
             bool? res = ofd.ShowDialog(_w);
             if (res == true) {
-                byte[] data = F.LoadFile(ofd.FileName);
+                byte[] data = EditorHelpers.LoadFile(ofd.FileName);
                 if (data != null) {
                     SetData(data);
                     WindowTitle = "ItemPT Editor[" + ofd.FileName + "]";
@@ -138,7 +138,7 @@ namespace ItemPT_Editor.ViewModel {
             sfd.OverwritePrompt = true;
             bool? res = sfd.ShowDialog(_w);
             if (res == true) {
-                F.SaveFile(sfd.FileName, GetData());
+                EditorHelpers.SaveFile(sfd.FileName, GetData());
             }
         }
 

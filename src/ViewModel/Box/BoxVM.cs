@@ -37,7 +37,7 @@ namespace ItemPT_Editor.ViewModel.Box
 
             for (int i = 0; i < 10; i++)
             {
-                BoxList.Add(new Box() { Area = Utils.F.AreaPerEpisode(episode, i) });
+                BoxList.Add(new Box() { Area = Utils.EditorHelpers.AreaPerEpisode(episode, i) });
             }
 
         }
@@ -48,8 +48,8 @@ namespace ItemPT_Editor.ViewModel.Box
         {
             for (int i = 0; i < 10; i++)
             {
-                BoxList[i].MinMeseta = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 4)));
-                BoxList[i].MaxMeseta = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 4) + 2));
+                BoxList[i].MinMeseta = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 4)));
+                BoxList[i].MaxMeseta = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 4) + 2));
                 BoxList[i].Weapon = data[40 + i];
                 BoxList[i].Frame = data[50 + i];
                 BoxList[i].Shield = data[60 + i];
@@ -67,8 +67,8 @@ namespace ItemPT_Editor.ViewModel.Box
 
             for (int i = 0; i < 10; i++)
             {
-                Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(BoxList[i].MinMeseta)), 0, myBuff, (i * 4), 2);
-                Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(BoxList[i].MaxMeseta)), 0, myBuff, (i * 4) + 2, 2);
+                Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(BoxList[i].MinMeseta)), 0, myBuff, (i * 4), 2);
+                Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(BoxList[i].MaxMeseta)), 0, myBuff, (i * 4) + 2, 2);
                 myBuff[40 + i] = BoxList[i].Weapon;
                 myBuff[50 + i] = BoxList[i].Frame;
                 myBuff[60 + i] = BoxList[i].Shield;

@@ -21,8 +21,8 @@ namespace ItemPT_Editor.ViewModel.Enemy
         }
 
         /// <summary>
-        /// Always builds 100 rows. Episode 4 takes names from C.monstersEP4 and the other episodes
-        /// from C.monsters; slots past the end of the list are labelled "N/A".
+        /// Always builds 100 rows. Episode 4 takes names from GameData.monstersEP4 and the other
+        /// episodes from GameData.monsters; slots past the end of the list are labelled "N/A".
         /// </summary>
         public EnemyVM(int episode) 
         {
@@ -34,12 +34,12 @@ namespace ItemPT_Editor.ViewModel.Enemy
                 name = "N/A";
                 if (episode == 4)
                 {
-                    if (i < C.monstersEP4.Length)
-                        name = C.monstersEP4[i];
+                    if (i < GameData.monstersEP4.Length)
+                        name = GameData.monstersEP4[i];
                 }
-                else if (i < C.monsters.Length)
+                else if (i < GameData.monsters.Length)
                 {
-                    name = C.monsters[i];
+                    name = GameData.monsters[i];
                 }
 
 
@@ -54,8 +54,8 @@ namespace ItemPT_Editor.ViewModel.Enemy
             for (int i = 0; i < 100; i++)
             {
                 EnemyList[i].DAR = data[i];
-                EnemyList[i].MinMeseta = Utils.F.SwapEndian(BitConverter.ToUInt16(data, 100 + (i * 4)));
-                EnemyList[i].MaxMeseta = Utils.F.SwapEndian(BitConverter.ToUInt16(data, 100 + (i * 4) + 2));
+                EnemyList[i].MinMeseta = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, 100 + (i * 4)));
+                EnemyList[i].MaxMeseta = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, 100 + (i * 4) + 2));
                 EnemyList[i].Drop = (sbyte)(data[500 + i]);
             }
         }
@@ -70,8 +70,8 @@ namespace ItemPT_Editor.ViewModel.Enemy
             for (int i = 0; i < 100; i++)
             {
                 myBuff[i] = EnemyList[i].DAR;
-                Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(EnemyList[i].MinMeseta)), 0, myBuff, 100 + (i * 4), 2);
-                Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(EnemyList[i].MaxMeseta)), 0, myBuff, 100 + (i * 4) + 2, 2);
+                Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(EnemyList[i].MinMeseta)), 0, myBuff, 100 + (i * 4), 2);
+                Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(EnemyList[i].MaxMeseta)), 0, myBuff, 100 + (i * 4) + 2, 2);
                 myBuff[500 + i] = (byte)(EnemyList[i].Drop);
             }
 

@@ -33,7 +33,7 @@ namespace ItemPT_Editor.ViewModel.Special
             Areas = new ObservableCollection<Special>();
             for (int i = 0; i < 10; i++)
             {
-                Areas.Add(new Special() { Area = Utils.F.AreaPerEpisode(episode, i) });
+                Areas.Add(new Special() { Area = Utils.EditorHelpers.AreaPerEpisode(episode, i) });
             }
         }
 

@@ -1,5 +1,4 @@
 using ItemPT_Editor.Data;
-using ItemPT_Editor.ViewModel.Areas;
 using mvvm;
 using System;
 using System.Collections.ObjectModel;
@@ -85,14 +84,14 @@ namespace ItemPT_Editor.ViewModel.Tech
 
             for (int i = 0; i < 10; i++)
             {
-                AreaNames.Add(Utils.F.AreaPerEpisode(episode, i));
+                AreaNames.Add(Utils.EditorHelpers.AreaPerEpisode(episode, i));
             }
 
             TechList = new ObservableCollection<TechArea>();
-            // Rows follow the order of C.Techs, which must hold at least 19 names.
+            // Rows follow the order of GameData.Techs, which must hold at least 19 names.
             for (int i = 0; i < 19; i++)
             {
-                TechList.Add(new TechArea { Name = C.Techs[i] });
+                TechList.Add(new TechArea { Name = GameData.Techs[i] });
             }
 
             SelectedTech();

@@ -1,4 +1,3 @@
-using ItemPT_Editor.ViewModel.Areas;
 using ItemPT_Editor.ViewModel.Grind;
 using mvvm;
 using System;
@@ -62,8 +61,8 @@ namespace ItemPT_Editor.ViewModel.Tool
         }
 
         /// <summary>
-        /// Rows follow the order of Data.C.ToolRemap. Set, Get and UpdateTotal read only the first
-        /// 28 rows, so ToolRemap must hold at least 28 names.
+        /// Rows follow the order of Data.GameData.ToolRemap. Set, Get and UpdateTotal read only the
+        /// first 28 rows, so ToolRemap must hold at least 28 names.
         /// </summary>
         public ToolVM(int episode)
         {
@@ -72,16 +71,16 @@ namespace ItemPT_Editor.ViewModel.Tool
             Area = new ObservableCollection<string>();
             Total = new ObservableCollection<int>();
 
-            for (int i = 0; i < Data.C.ToolRemap.Length; i++)
+            for (int i = 0; i < Data.GameData.ToolRemap.Length; i++)
             {
-                ToolList.Add(new Tool(this) { Name = Data.C.ToolRemap[i] });
+                ToolList.Add(new Tool(this) { Name = Data.GameData.ToolRemap[i] });
             }
 
             // There are always 10 area columns per episode. The names come from AreaPerEpisode,
             // and each Total slot starts at 0 until UpdateTotal runs.
             for (int i = 0; i < 10; i++)
             {
-                Area.Add(Utils.F.AreaPerEpisode(episode, i));
+                Area.Add(Utils.EditorHelpers.AreaPerEpisode(episode, i));
                 Total.Add(0);
             }
         }
@@ -156,34 +155,34 @@ namespace ItemPT_Editor.ViewModel.Tool
                         case 0:
                             // The file is big-endian, so each value is byte-swapped after the
                             // little-endian BitConverter read.
-                            ToolList[i].Area00 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j*2));
+                            ToolList[i].Area00 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j*2));
                             break;
                         case 1:
-                            ToolList[i].Area01 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area01 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         case 2:
-                            ToolList[i].Area02 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area02 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         case 3:
-                            ToolList[i].Area03 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area03 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         case 4:
-                            ToolList[i].Area04 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area04 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         case 5:
-                            ToolList[i].Area05 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area05 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         case 6:
-                            ToolList[i].Area06 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area06 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         case 7:
-                            ToolList[i].Area07 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area07 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         case 8:
-                            ToolList[i].Area08 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area08 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         case 9:
-                            ToolList[i].Area09 = Utils.F.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
+                            ToolList[i].Area09 = Utils.EditorHelpers.SwapEndian(BitConverter.ToUInt16(data, (i * 20) + j * 2));
                             break;
                         default:
                             break;
@@ -211,34 +210,34 @@ namespace ItemPT_Editor.ViewModel.Tool
                         case 0:
                             // Each value is swapped back to big-endian before its two bytes are
                             // copied into place.
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area00)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area00)), 0, myBuff, kooidx, 2);
                             break;
                         case 1:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area01)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area01)), 0, myBuff, kooidx, 2);
                             break;
                         case 2:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area02)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area02)), 0, myBuff, kooidx, 2);
                             break;
                         case 3:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area03)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area03)), 0, myBuff, kooidx, 2);
                             break;
                         case 4:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area04)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area04)), 0, myBuff, kooidx, 2);
                             break;
                         case 5:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area05)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area05)), 0, myBuff, kooidx, 2);
                             break;
                         case 6:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area06)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area06)), 0, myBuff, kooidx, 2);
                             break;
                         case 7:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area07)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area07)), 0, myBuff, kooidx, 2);
                             break;
                         case 8:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area08)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area08)), 0, myBuff, kooidx, 2);
                             break;
                         case 9:
-                            Array.Copy(BitConverter.GetBytes(Utils.F.SwapEndian(ToolList[i].Area09)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area09)), 0, myBuff, kooidx, 2);
                             break;
                         default:
                             break;

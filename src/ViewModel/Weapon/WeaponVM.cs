@@ -27,7 +27,7 @@ namespace ItemPT_Editor.ViewModel.Weapon {
         public WeaponVM() {
             Weapons = new ObservableCollection<Weapon>();
             for(int i = 0; i < 12; i++) {
-                Weapons.Add(new Weapon(this) { WepType = C.WepType[i] });
+                Weapons.Add(new Weapon(this) { WepType = GameData.WepType[i] });
             }
         }
 
