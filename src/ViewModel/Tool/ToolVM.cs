@@ -89,9 +89,7 @@ namespace ItemPT_Editor.ViewModel.Tool
 
         public void UpdateTotal(int area)
         {
-            // The sum is 16-bit and uses compound assignment, so a column total above 65535 wraps
-            // around. For example, 65535 + 2 shows as 1.
-            UInt16 sum = 0;
+            int sum = 0;
             for (int i = 0; i < 28; i++)
             {
                 // An area index outside 0..9 adds nothing in the switch, but the write to
