@@ -176,8 +176,8 @@ namespace ItemPT_Editor.ViewModel {
                     ItemPTList[i].SetData(temp);
                 }
             } else {
-                // Any other length is treated as the full 0xcb000 layout; a shorter file throws
-                // here.
+                // Any other length is treated as the full 0xcb000 layout; EditorHelpers.LoadFile
+                // has already refused a shorter one, which would throw here.
                 Array.Copy(data, 0, backup, 0, 0xcb000);
                 for (int i = 0; i < 200; i++) {
                     Array.Copy(data, SKIP + i * 0x1000, temp, 0, 0x1000);
