@@ -141,12 +141,9 @@ namespace ItemPT_Editor.ViewModel.Tool
         /// </summary>
         public void Set(byte[] data)
         {
-            int kooidx = 0;
-
-            // kooidx always equals i*20 + j*2 here; the reads compute that offset directly.
             for (int i = 0; i < 28; i++)
             {
-                for (int j = 0; j < 10; j++, kooidx += 2)
+                for (int j = 0; j < 10; j++)
                 {
                     switch (j)
                     {
@@ -191,51 +188,51 @@ namespace ItemPT_Editor.ViewModel.Tool
         }
 
         /// <summary>
-        /// Writes the same 560-byte layout that Set reads. This is 28 × 10 × 2 bytes, with kooidx
+        /// Writes the same 560-byte layout that Set reads. This is 28 × 10 × 2 bytes, with offset
         /// stepping 2 bytes for each area.
         /// </summary>
         public byte[] Get()
         {
             byte[] myBuff = new byte[560];
-            int kooidx = 0;
+            int offset = 0;
 
             for (int i = 0; i < 28; i++)
             {
-                for (int j = 0; j < 10; j++, kooidx += 2)
+                for (int j = 0; j < 10; j++, offset += 2)
                 {
                     switch (j)
                     {
                         case 0:
                             // Each value is swapped back to big-endian before its two bytes are
                             // copied into place.
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area00)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area00)), 0, myBuff, offset, 2);
                             break;
                         case 1:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area01)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area01)), 0, myBuff, offset, 2);
                             break;
                         case 2:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area02)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area02)), 0, myBuff, offset, 2);
                             break;
                         case 3:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area03)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area03)), 0, myBuff, offset, 2);
                             break;
                         case 4:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area04)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area04)), 0, myBuff, offset, 2);
                             break;
                         case 5:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area05)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area05)), 0, myBuff, offset, 2);
                             break;
                         case 6:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area06)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area06)), 0, myBuff, offset, 2);
                             break;
                         case 7:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area07)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area07)), 0, myBuff, offset, 2);
                             break;
                         case 8:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area08)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area08)), 0, myBuff, offset, 2);
                             break;
                         case 9:
-                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area09)), 0, myBuff, kooidx, 2);
+                            Array.Copy(BitConverter.GetBytes(Utils.EditorHelpers.SwapEndian(ToolList[i].Area09)), 0, myBuff, offset, 2);
                             break;
                         default:
                             break;
