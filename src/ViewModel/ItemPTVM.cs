@@ -1,4 +1,5 @@
 using System;
+using ItemPT_Editor.Data;
 using System.Windows.Media.Media3D;
 
 namespace ItemPT_Editor.ViewModel {
@@ -121,61 +122,61 @@ namespace ItemPT_Editor.ViewModel {
             // armor 458..477, tools 478..1037, techs 1038..1607, enemies 1608..2207, boxes
             // 2208..2317, armor set byte at 2392.
             temp = new byte[36];
-            Array.Copy(data, 0, temp, 0, temp.Length);
+            Array.Copy(data, GameData.Off_PT_Weapon_Ratio, temp, 0, temp.Length);
             WeaponVM.Set(temp);
-            temp = new byte[36];
-            Array.Copy(data, 36, temp, 0, temp.Length);
+            temp = new byte[GameData.Size_PT_Power_Pattern];
+            Array.Copy(data, GameData.Off_PT_Power_Pattern, temp, 0, temp.Length);
             GrindVM.Set(temp);
             temp = new byte[366];
-            Array.Copy(data, 72, temp, 0, temp.Length);
+            Array.Copy(data, GameData.Off_PT_Percent_Pattern, temp, 0, temp.Length);
             AttributeVM.Set(temp);
             temp = new byte[20];
-            Array.Copy(data, 438, temp, 0, temp.Length);
+            Array.Copy(data, GameData.Off_PT_Element_Ranking, temp, 0, temp.Length);
             SpecialVM.Set(temp);
             temp = new byte[20];
-            Array.Copy(data, 458, temp, 0, temp.Length);
+            Array.Copy(data, GameData.Off_PT_Armor_Ranking, temp, 0, temp.Length);
             ArmorVM.Set(temp);
             // The armor set value sits outside the armor range, far past the box data.
-            ArmorVM.ArmorSet = data[2392];
-            temp = new byte[560];
-            Array.Copy(data, 478, temp, 0, temp.Length);
+            ArmorVM.ArmorSet = data[GameData.Off_PT_Armor_Set];
+            temp = new byte[GameData.Size_PT_Tool_Frequency];
+            Array.Copy(data, GameData.Off_PT_Tool_Frequency, temp, 0, temp.Length);
             ToolVM.Set(temp);
             temp = new byte[570];
-            Array.Copy(data, 1038, temp, 0, temp.Length);
+            Array.Copy(data, GameData.Off_PT_Tech_Frequency, temp, 0, temp.Length);
             TechVM.Set(temp);
             temp = new byte[600];
-            Array.Copy(data, 1608, temp, 0, temp.Length);
+            Array.Copy(data, GameData.Off_PT_Enemy_DAR, temp, 0, temp.Length);
             EnemyVM.Set(temp);
             temp = new byte[110];
-            Array.Copy(data, 2208, temp, 0, temp.Length);
+            Array.Copy(data, GameData.Off_PT_Box_Meseta, temp, 0, temp.Length);
             BoxVM.Set(temp);
         }
 
         public byte[] GetData() {
             // The backup is copied first so unmapped bytes survive; each section then overwrites
             // its own range at the same offsets SetData reads from.
-            byte[] data = new byte[4096];
+            byte[] data = new byte[GameData.Size_ItemPT];
             Array.Copy(backup, 0, data, 0, backup.Length);
             byte[] temp;
             temp = WeaponVM.Get();
-            Array.Copy(temp, 0, data, 0, temp.Length);
+            Array.Copy(temp, 0, data, GameData.Off_PT_Weapon_Ratio, temp.Length);
             temp = GrindVM.Get();
-            Array.Copy(temp, 0, data, 36, temp.Length);
+            Array.Copy(temp, 0, data, GameData.Off_PT_Power_Pattern, temp.Length);
             temp = AttributeVM.Get();
-            Array.Copy(temp, 0, data, 72, temp.Length);
+            Array.Copy(temp, 0, data, GameData.Off_PT_Percent_Pattern, temp.Length);
             temp = SpecialVM.Get();
-            Array.Copy(temp, 0, data, 438, temp.Length);
+            Array.Copy(temp, 0, data, GameData.Off_PT_Element_Ranking, temp.Length);
             temp = ArmorVM.Get();
-            Array.Copy(temp, 0, data, 458, temp.Length);
-            data[2392] = ArmorVM.ArmorSet;
+            Array.Copy(temp, 0, data, GameData.Off_PT_Armor_Ranking, temp.Length);
+            data[GameData.Off_PT_Armor_Set] = ArmorVM.ArmorSet;
             temp = ToolVM.Get();
-            Array.Copy(temp, 0, data, 478, temp.Length);
+            Array.Copy(temp, 0, data, GameData.Off_PT_Tool_Frequency, temp.Length);
             temp = TechVM.Get();
-            Array.Copy(temp, 0, data, 1038, temp.Length);
+            Array.Copy(temp, 0, data, GameData.Off_PT_Tech_Frequency, temp.Length);
             temp = EnemyVM.Get();
-            Array.Copy(temp, 0, data, 1608, temp.Length);
+            Array.Copy(temp, 0, data, GameData.Off_PT_Enemy_DAR, temp.Length);
             temp = BoxVM.Get();
-            Array.Copy(temp, 0, data, 2208, temp.Length);
+            Array.Copy(temp, 0, data, GameData.Off_PT_Box_Meseta, temp.Length);
 
             return data;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;
+using ItemPT_Editor.Data;
 using ItemPT_Editor.Utils;
 
 namespace ItemPT_Editor.ViewModel {
@@ -103,8 +104,7 @@ namespace ItemPT_Editor.ViewModel {
             CSaveAs = new mvvm.Command(SaveAs, false);
             CAbout = new mvvm.Command(About);
 
-            // 831488 = 0xcb000: a 0x3000-byte header plus 200 tables of 0x1000 bytes.
-            backup = new byte[831488];
+            backup = new byte[GameData.Size_File];
             ItemPTList = new ObservableCollection<ItemPTVM>();
             for (int i = 0; i < 5; i++) {
                 for (int j = 0; j < 4; j++) {
@@ -160,27 +160,26 @@ namespace ItemPT_Editor.ViewModel {
         }
 
         void SetData(byte[] data) {
-            byte[] temp = new byte[4096];
-            const int SKIP = 0x3000;
+            byte[] temp = new byte[GameData.Size_ItemPT];
             // A 0xa3000-byte file holds only 160 tables (0x3000 + 160 * 0x1000); the remaining 40
             // are filled with zeros.
             if (data.Length == 0xa3000) {
                 Array.Copy(data, 0, backup, 0, 0xa3000);
                 for (int i = 0; i < 160; i++) {
-                    Array.Copy(data, SKIP + i * 0x1000, temp, 0, 0x1000);
+                    Array.Copy(data, GameData.Size_Header + i * GameData.Size_ItemPT, temp, 0, GameData.Size_ItemPT);
                     ItemPTList[i].SetData(temp);
                 }
                 // A fresh zeroed buffer, since temp still holds the last table read.
-                temp = new byte[4096];
+                temp = new byte[GameData.Size_ItemPT];
                 for(int i = 160; i < 200; i++) {
                     ItemPTList[i].SetData(temp);
                 }
             } else {
                 // Any other length is treated as the full 0xcb000 layout; EditorHelpers.LoadFile
                 // has already refused a shorter one, which would throw here.
-                Array.Copy(data, 0, backup, 0, 0xcb000);
+                Array.Copy(data, 0, backup, 0, GameData.Size_File);
                 for (int i = 0; i < 200; i++) {
-                    Array.Copy(data, SKIP + i * 0x1000, temp, 0, 0x1000);
+                    Array.Copy(data, GameData.Size_Header + i * GameData.Size_ItemPT, temp, 0, GameData.Size_ItemPT);
                     ItemPTList[i].SetData(temp);
                 }
             }
@@ -188,13 +187,12 @@ namespace ItemPT_Editor.ViewModel {
 
         byte[] GetData() {
             // Always writes the full 200-table size, even when a 160-table file was opened.
-            byte[] data = new byte[0xcb000];
+            byte[] data = new byte[GameData.Size_File];
 
-            Array.Copy(backup, 0, data, 0, 0xcb000);
-            const int SKIP = 0x3000;
+            Array.Copy(backup, 0, data, 0, GameData.Size_File);
 
             for (int i = 0; i < 200; i++) {
-                Array.Copy(ItemPTList[i].GetData(), 0, data, SKIP + i * 0x1000, 0x1000);
+                Array.Copy(ItemPTList[i].GetData(), 0, data, GameData.Size_Header + i * GameData.Size_ItemPT, GameData.Size_ItemPT);
             }
 
             return data;
