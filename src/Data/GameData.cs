@@ -1,11 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows;
-using mvvm;
-using ItemPT_Editor.Utils;
-using ItemPT_Editor.ViewModel;
-using ItemPT_Editor.ViewModel.Attribute;
-using ItemPT_Editor.ViewModel.Armor;
 
 namespace ItemPT_Editor.Data
 {

@@ -1,6 +1,5 @@
 using System;
 using ItemPT_Editor.Data;
-using System.Windows.Media.Media3D;
 
 namespace ItemPT_Editor.ViewModel {
     public class ItemPTVM : mvvm.ViewModelBase {

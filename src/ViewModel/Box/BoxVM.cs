@@ -1,4 +1,3 @@
-using ItemPT_Editor.ViewModel.Attribute;
 using mvvm;
 using System;
 using System.Collections.ObjectModel;

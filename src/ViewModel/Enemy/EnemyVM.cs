@@ -4,7 +4,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Text;
 using System.Windows;
-using System.Windows.Controls;
 
 namespace ItemPT_Editor.ViewModel.Enemy
 {

@@ -1,4 +1,3 @@
-using ItemPT_Editor.ViewModel.Enemy;
 using mvvm;
 using System;
 using System.Windows;

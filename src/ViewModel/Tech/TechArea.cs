@@ -1,4 +1,3 @@
-using ItemPT_Editor.Data;
 using mvvm;
 using System.Collections.ObjectModel;
 using System.Windows;

@@ -1,4 +1,3 @@
-using ItemPT_Editor.ViewModel.Grind;
 using mvvm;
 using System;
 using System.Collections.ObjectModel;
